@@ -3,19 +3,19 @@ using UnityEngine;
 //скрипт упавшие в канал, объекты отправляет к последним чекпоинтам
 public class CheckOut : MonoBehaviour {
 
-    //если упавший объект имеет CarPlayer компонент, вызываем его метод возведения в чекпоинт
+    //если упавший объект имеет ShipPlayer компонент, вызываем его метод возведения в чекпоинт
     void OnTriggerEnter(Collider col)
     {
         // The root is used so that a hit on any child collider still finds the component on the
         // ship root.
-        CarPlayer cp = col.transform.root.GetComponent<CarPlayer>();
+        ShipPlayer cp = col.transform.root.GetComponent<ShipPlayer>();
         if (cp)
         {
             cp.ReturnToCheckPoint();
         }
 
-        //если упавший объект имеет CarAI компонент, вызываем его метод возведения в чекпоинт
-        CarAI ca = col.transform.root.GetComponent<CarAI>();
+        //если упавший объект имеет ShipAI компонент, вызываем его метод возведения в чекпоинт
+        ShipAI ca = col.transform.root.GetComponent<ShipAI>();
         // Both checks run independently, so a root with both components is returned twice.
         if (ca)
         {

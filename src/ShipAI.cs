@@ -10,21 +10,20 @@ public class ShipAI : ShipEngine
     private float stayTimer;
     public float stayTime = 3.0f;
 
-    //метод подгружает текущий массив точек маршрута компьютерного корабля
+    //метод подгружает текущий массив точек маршрута компьютерного корабля и включает полный ход
     protected override void Start()
     {
         navPoints = GameController.NavPoints;
+        boost = 1;
         base.Start();
     }
 
     /*метод:
-     * включает полный ход
      * вычисляет угол до текущей точки маршрута и поворачивает руль
      * при приближении к точке маршрута переходит к следующей по порядку
      * проверяет, не застрял ли корабль*/
     protected override void Update()
     {
-        boost = 1;
         // The waypoint is taken into local space so its x and z give a bearing from the bow.
         Vector3 target = transform.InverseTransformPoint(navPoints[cnp].position);
         float angle = Mathf.Atan2(target.x, target.z) * Mathf.Rad2Deg;
@@ -57,9 +56,12 @@ public class ShipAI : ShipEngine
         // sqrMagnitude below 2 means a speed under about 1.41.
         if (rbody.velocity.sqrMagnitude < 2)
         {
-            // The timer is never reset here when the ship speeds up, so short stops add up until a
-            // respawn.
             stayTimer += Time.deltaTime;
+        }
+        else
+        {
+            //корабль снова движется, время ожидания считается заново
+            stayTimer = 0.0f;
         }
         if (stayTimer > stayTime)
         {

@@ -21,7 +21,7 @@ public class ShipEngine : MonoBehaviour
 
     private Vector3 startShipMeshEuler;
     protected float boost;//отслеживаем состояние стрелок рулевого управления
-    protected float steer;//отслеживаем состояние стрелок рулевого управления
+    public float steer;//отслеживаем состояние стрелок рулевого управления
     protected Transform tform;
     protected Rigidbody rbody;
 
@@ -138,8 +138,8 @@ public class ShipEngine : MonoBehaviour
      * направленную против его правой оси*/
     protected virtual void UpdateDrag()
     {
-        // This uses world-space velocity x, not the local sideways speed.
-        rbody.AddForce(-tform.right * rbody.velocity.x * dragMult);
+        //боковая скорость берется в локальных координатах корабля
+        rbody.AddForce(-tform.right * relativeVelocity.x * dragMult);
     }
 
     /*метод моделирует взаимодействие парусника с поролном тяготения:

@@ -89,9 +89,9 @@ public class SplineMove : MonoBehaviour
             {
                 for (int i = 0; i < spheres.Length; i++)
                 {
-                    // The step spreads the spheres over t: with 40 spheres t = i*0.1/4, so 0 to
-                    // 0.975. Integer division makes fewer than 10 spheres divide by zero.
-                    spheres[i].transform.position = curve.GetPoint(i * 0.1f / (spheres.Length / 10));
+                    // The step spreads the spheres over t: sphere i sits at t = i/count, so 0 to
+                    // 0.975 with 40 spheres.
+                    spheres[i].transform.position = curve.GetPoint((float)i / spheres.Length);
                 }
             }
             if (target != null)
@@ -110,9 +110,8 @@ public class SplineMove : MonoBehaviour
     //метод построения кривой с контрольной точкой над серединой отрезка до цели
     private void changeBezier()
     {
-        // The control point is taken from this object's position, not startPos.
-        Vector3 direction = targetPos - transform.position;
-        Vector3 half = Vector3.MoveTowards(transform.position, targetPos, direction.magnitude / 2);
+        Vector3 direction = targetPos - startPos;
+        Vector3 half = Vector3.MoveTowards(startPos, targetPos, direction.magnitude / 2);
         // The control point sits above the midpoint at half the distance; 20 units away gives a
         // point 10 up.
         center = half + (Vector3.up * direction.magnitude / 2);

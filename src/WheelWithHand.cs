@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class WheelWithHand : MonoBehaviour {
-    public CarPlayer cp; 
+    public ShipPlayer cp; 
     public AnimationClip left;
     public AnimationClip right;
     private Animation anim;

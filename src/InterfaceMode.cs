@@ -1,0 +1,7 @@
+//режимы интерфейса: идёт гонка, победа, поражение
+public enum InterfaceMode
+{
+    Game,
+    Win,
+    Loose
+}

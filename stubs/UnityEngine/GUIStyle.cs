@@ -1,0 +1,7 @@
+// Заглушка движка Unity (движок не воссоздаётся): стиль элемента GUI
+namespace UnityEngine
+{
+    public class GUIStyle
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Заглушка движка Unity (движок не воссоздаётся): базовый класс скриптов
+namespace UnityEngine
+{
+    public class MonoBehaviour : Component
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Заглушка движка Unity (движок не воссоздаётся): как текстура вписывается в прямоугольник
+namespace UnityEngine
+{
+    public enum ScaleMode
+    {
+        StretchToFill
+    }
+}

@@ -1,0 +1,7 @@
+// Заглушка движка Unity (движок не воссоздаётся): текстура
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+    }
+}

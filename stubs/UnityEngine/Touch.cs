@@ -1,0 +1,8 @@
+// Заглушка движка Unity (движок не воссоздаётся): касание экрана
+namespace UnityEngine
+{
+    public struct Touch
+    {
+        public Vector2 position;
+    }
+}
