@@ -33,15 +33,22 @@ public class ShipAITests : SceneTest
         Assert.Equal(0, bot.cnp);
     }
 
-    [Fact]
-    public void StuckBotIsPutBackOnItsPreviousPointFacingTheCurrent()
+    //бот без тяги у первой точки маршрута: он уже идет ко второй и стоит на месте
+    static ShipAI StandingBot()
     {
-        Transform[] route = Route(new Vector3(0, 0, 50), new Vector3(0, 0, 150));
+        Route(new Vector3(0, 0, 50), new Vector3(0, 0, 150));
         ShipAI bot = Ship<ShipAI>(new Vector3(10, 0, 50));
         bot.accel = 0;
         bot.stayTime = 0.5f;
+        return bot;
+    }
+
+    [Fact]
+    public void StuckBotIsPutBackOnItsPreviousPointFacingTheCurrent()
+    {
+        ShipAI bot = StandingBot();
         EngineLoop.Frames(30);
-        Assert.Equal(route[0].position, bot.transform.position);
+        Assert.Equal(GameController.NavPoints[0].position, bot.transform.position);
         Assert.True(Vector3.Distance(Vector3.forward, bot.transform.forward) < 0.01f);
     }
 
@@ -49,16 +56,13 @@ public class ShipAITests : SceneTest
     [Fact]
     public void SeparateSlowSpellsDoNotAddUp()
     {
-        Transform[] route = Route(new Vector3(0, 0, 50), new Vector3(0, 0, 150));
-        ShipAI bot = Ship<ShipAI>(new Vector3(10, 0, 50));
-        bot.accel = 0;
-        bot.stayTime = 0.5f;
+        ShipAI bot = StandingBot();
         EngineLoop.Frames(20);
         bot.rigidbody.velocity = new Vector3(0, 0, 5);
         EngineLoop.Frame();
         bot.rigidbody.velocity = Vector3.zero;
         EngineLoop.Frames(20);
-        Assert.NotEqual(route[0].position, bot.transform.position);
+        Assert.NotEqual(GameController.NavPoints[0].position, bot.transform.position);
     }
 
     //бот идет прямо на дальнюю точку со скоростью speed внутри большой зоны Stop

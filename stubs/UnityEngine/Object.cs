@@ -43,7 +43,7 @@ namespace UnityEngine
         //копия объекта со всеми компонентами в заданной позиции и повороте
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original is Component c ? c.gameObject : (GameObject)original;
+            GameObject source = (GameObject)original;
             GameObject copy = new GameObject(source.name + "(Clone)");
             copy.tag = source.tag;
             copy.transform.position = position;

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float deltaTime { get; internal set; } = 0.02f;
+        public static float deltaTime { get { return 0.02f; } }
         public static float timeSinceLevelLoad { get; internal set; }
     }
 }
