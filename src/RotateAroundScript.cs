@@ -8,7 +8,7 @@ public class RotateAroundScript : MonoBehaviour
     public Transform RotatePoint;
 
     //направление вращения колеса корабля по осям
-    public Vector3 RotateVector = new Vector3(0, 1, 0);
+    public Vector3 RotateVector = Vector3.up;
     public float Speed = 1;
 
     void Start()

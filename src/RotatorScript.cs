@@ -5,7 +5,7 @@ public class RotatorScript : MonoBehaviour
 {
     //логическое разграничение режима позиционирования вокруг своей оси
     public bool BoundsCenterMode;
-    public Vector3 RotateVector = new Vector3(0, 1, 0);
+    public Vector3 RotateVector = Vector3.up;
     public float Speed = 1;
 
     void Start()
