@@ -113,9 +113,8 @@ public class ShipEngine : MonoBehaviour
         float force = accel * rbody.mass * boost * Time.deltaTime;
         float friction = waterFriction * rbody.mass * Time.deltaTime;
 
-        Vector3 v = base.rigidbody.velocity;
         // Above maxSpeed thrust is skipped, but friction still applies.
-        if (v.magnitude < maxSpeed)
+        if (rbody.velocity.magnitude < maxSpeed)
         {
             rbody.AddForce(tform.forward * force);
         }
@@ -148,9 +147,8 @@ public class ShipEngine : MonoBehaviour
     protected virtual void ApplyGravity()
     {
         float factor = 0;
-        Vector3 pos = tform.position;
 
-        if (pos.y < waterLevel)
+        if (tform.position.y < waterLevel)
         {
             // Submersion is measured relative to the water level minus draft.
             factor = Mathf.Abs((waterLevel - tform.position.y) / (waterLevel - Mathf.Abs(draft)));

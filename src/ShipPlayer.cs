@@ -79,8 +79,7 @@ public class ShipPlayer : ShipEngine
     //метод производит инициализацию объекта интерфейса
     protected virtual void InitGUI()
     {
-        Rect res = Interface.FullScreen;
-        float w = res.width;
+        float w = Interface.FullScreen.width;
         float h = Interface.FullScreen.height;
         // The bottom 30% corners of the screen are used: the left one brakes and the right one
         // accelerates.
