@@ -20,13 +20,13 @@ public class Bezier3 {
         // This is the quadratic Bézier (1-t)^2 a + 2t(1-t) b + t^2 c; t=0 gives a, t=1 gives c,
         // and t=0.5 gives a/4+b/2+c/4.
         var oneMinusT = 1 - t;
-        var oneMinusTsq = (oneMinusT) * (oneMinusT);
+        var oneMinusTsq = oneMinusT * oneMinusT;
         var twoOneMinusT = 2 * t * oneMinusT;
         var tsq = t * t;
         return new Vector3(
-            a.x * (oneMinusTsq) + b.x * twoOneMinusT + c.x * (tsq),
-            a.y * (oneMinusTsq) + b.y * twoOneMinusT + c.y * (tsq),
-            a.z * (oneMinusTsq) + b.z * twoOneMinusT + c.z * (tsq)
+            a.x * oneMinusTsq + b.x * twoOneMinusT + c.x * tsq,
+            a.y * oneMinusTsq + b.y * twoOneMinusT + c.y * tsq,
+            a.z * oneMinusTsq + b.z * twoOneMinusT + c.z * tsq
         );
     }
 }
