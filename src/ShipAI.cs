@@ -44,14 +44,14 @@ public class ShipAI : ShipEngine
             pnp = cnp;
             cnp = (cnp + 1) >= navPoints.Length ? 0 : cnp + 1;
         }
-        CarIsStaying();
+        ShipIsStaying();
         base.Update();
     }
 
     /*метод:
      * накапливает время, пока скорость корабля низка
      * по истечении времени ожидания возвращает корабль на точку маршрута*/
-    private void CarIsStaying()
+    private void ShipIsStaying()
     {
         // sqrMagnitude below 2 means a speed under about 1.41.
         if (rbody.velocity.sqrMagnitude < 2)
