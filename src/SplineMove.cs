@@ -76,9 +76,13 @@ public class SplineMove : MonoBehaviour
         if (start != null && start.position != startPos)
         {
             startPos = start.position;
+            //старт сместился: кривая и показанные сферы строятся заново
+            changeBezier();
+            if (isPreviewEnabled)
+            {
+                ShowPreview();
+            }
         }
-        // The curve is rebuilt only when the target moves; a start that moves alone does not
-        // trigger it.
         if (targetPos != targetLastPosition)
         {
             changeBezier();
@@ -129,6 +133,11 @@ public class SplineMove : MonoBehaviour
                 // Spheres are parked far off-screen instead of being disabled.
                 spheres[i] = (GameObject)Instantiate(spherePrefab, new Vector3(-9999, -9999, -9999), Quaternion.identity);
             }
+        }
+        //сферы ложатся на кривую сразу, не дожидаясь смещения цели
+        for (int i = 0; i < spheres.Length; i++)
+        {
+            spheres[i].transform.position = curve.GetPoint((float)i / spheres.Length);
         }
         isPreviewEnabled = true;
     }

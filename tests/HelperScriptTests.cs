@@ -127,6 +127,10 @@ public class HelperScriptTests : SceneTest
         }
         spline.HidePreview();
         Near(new Vector3(-9999, -9999, -9999), spheres[3].transform.position);
+        //цель стоит на месте: сферы все равно ложатся на кривую при показе
+        spline.ShowPreview();
+        EngineLoop.Frame();
+        Near(spline.curve.GetPoint(3 / 4f), spheres[3].transform.position);
     }
 
     [Fact]
